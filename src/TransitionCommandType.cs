@@ -1,0 +1,8 @@
+namespace TransitionCommon
+{
+    public enum TransitionCommandType
+    {
+        Activate,
+        Animate
+    }
+}

@@ -167,7 +167,7 @@ namespace TransitionCommon
         /// </summary>
         public double GetCanvasLeft(Control c)
         {
-            GeneralTransform transform = c.TransformToVisual(Application.Current.RootVisual);
+            GeneralTransform transform = c.TransformToVisual(Application.Current.MainWindow);
             return transform.Transform(new Point(0, 0)).X;
         }
 

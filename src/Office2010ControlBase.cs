@@ -55,7 +55,7 @@ namespace TransitionCommon
         /// </summary>
         public void Activate(string theItemName)
         {
-            RibbonItemMetaData meta = new RibbonItemMetaData();
+            RibbonItemMetaData meta;
             if (ribbonItemList.TryGetValue(theItemName, out meta))
             {
                 // A context tab is shown together with its siblings inside the umbrella tab. The
@@ -74,7 +74,7 @@ namespace TransitionCommon
                         string[] siblings = meta.SiblingList.Split(',');
                         foreach (string sibling in siblings)
                         {
-                            RibbonItemMetaData siblingMeta = new RibbonItemMetaData();
+                            RibbonItemMetaData siblingMeta;
                             if (ribbonItemList.TryGetValue(sibling, out siblingMeta))
                             {
                                 // Siblings are made visible and fully opaque here, because
@@ -113,7 +113,7 @@ namespace TransitionCommon
         /// </summary>
         public void Deactivate(string theItemName)
         {
-            RibbonItemMetaData meta = new RibbonItemMetaData();
+            RibbonItemMetaData meta;
             if (ribbonItemList.TryGetValue(theItemName, out meta))
             {
                 if (meta.IsContextMenu)
@@ -128,7 +128,7 @@ namespace TransitionCommon
                         string[] siblings = meta.SiblingList.Split(',');
                         foreach (string sibling in siblings)
                         {
-                            RibbonItemMetaData siblingMeta = new RibbonItemMetaData();
+                            RibbonItemMetaData siblingMeta;
                             if (ribbonItemList.TryGetValue(sibling, out siblingMeta))
                                 siblingMeta.GetTransObj().Hide();
 
@@ -152,7 +152,7 @@ namespace TransitionCommon
         /// </summary>
         public UIElement GetItem(string theItemName)
         {
-            RibbonItemMetaData meta = new RibbonItemMetaData();
+            RibbonItemMetaData meta;
             if (ribbonItemList.TryGetValue(theItemName, out meta))
                 return meta.GetControl() as UIElement;
             else
@@ -181,8 +181,7 @@ namespace TransitionCommon
             using (StreamReader sr = new StreamReader(xmlStream))
                 itemsXML = sr.ReadToEnd();
 
-            List<RibbonItemMetaData> ribbonItems = new List<RibbonItemMetaData>();
-            ribbonItems = Utility.DeserializeFromString(itemsXML, ribbonItems.GetType()) as List<RibbonItemMetaData>;
+            List<RibbonItemMetaData> ribbonItems = Utility.DeserializeFromString(itemsXML, typeof(List<RibbonItemMetaData>)) as List<RibbonItemMetaData>;
             ribbonItemList = ribbonItems.ToDictionary(o => o.Name, o => o);
         }
  
@@ -205,7 +204,7 @@ namespace TransitionCommon
                     control.Tag = meta;
                     // A Width of 0 or less leaves the layout width unchanged.
                     if (meta.Width > 0)
-                        control.Width = (double)meta.Width;
+                        control.Width = meta.Width;
 
                     // Outside admin mode, context items start invisible until Activate shows them.
                     if (!IsAdminMode)
@@ -242,8 +241,7 @@ namespace TransitionCommon
         public void LoadMergedResourceFromFile(string fileName)
         {
             ResourceDictionary dictionary = new ResourceDictionary();
-            string productName = fileName;
-            string uriAppStr = String.Format("/TransitionCommon;component/Resources/{0}", productName);
+            string uriAppStr = String.Format("/TransitionCommon;component/Resources/{0}", fileName);
             dictionary.Source = new Uri(uriAppStr, UriKind.RelativeOrAbsolute);
             // The dictionary is added only once per source URI, so calling this again for the same
             // file does not stack duplicates.
@@ -267,9 +265,8 @@ namespace TransitionCommon
         public void ClickMe()
         {
             string partnerName = string.Empty;
-            Office2010ControlBase o = this;
             // A backstage view reports its backstage parent as the source of the click.
-            o = this.BackstageParentView != null ? this.BackstageParentView as Office2010ControlBase : this;
+            Office2010ControlBase o = this.BackstageParentView != null ? this.BackstageParentView as Office2010ControlBase : this;
             if (this.PartnerView != null)
             {
                 FrameworkElement partnerView = this.PartnerView as FrameworkElement;

@@ -64,11 +64,11 @@ namespace TransitionCommon
                 {
                     Infusion.Silverlight.Controls.Ribbon.RibbonTab umbrella = GetItem(meta.UmbrellaName) as Infusion.Silverlight.Controls.Ribbon.RibbonTab;
                     Infusion.Silverlight.Controls.Ribbon.RibbonTab target = meta.GetControl() as Infusion.Silverlight.Controls.Ribbon.RibbonTab;
-                    // x collects the total width and y the leftmost left edge. Example: target 100
-                    // wide at 300 and a sibling 80 wide at 220 give x = 180 and y = 220. With an
-                    // umbrella 250 wide, x becomes 250 and the target's newWidth is set.
-                    double x = target.ActualWidth;
-                    double y = GetCanvasLeft(target);
+                    // Example: target 100 wide at 300 and a sibling 80 wide at 220 give totalWidth
+                    // 180 and left 220. With an umbrella 250 wide, totalWidth becomes 250 and the
+                    // target's newWidth is set.
+                    double totalWidth = target.ActualWidth;
+                    double left = GetCanvasLeft(target);
                     if (!string.IsNullOrEmpty(meta.SiblingList))
                     {
                         string[] siblings = meta.SiblingList.Split(',');
@@ -82,20 +82,20 @@ namespace TransitionCommon
                                 siblingMeta.GetTransObj().View(true);
                                 Control siblingControl = siblingMeta.GetControl() as Control;
                                 siblingControl.Opacity = 1.0;
-                                x = x + siblingControl.ActualWidth;
-                                y = Math.Min(y, GetCanvasLeft(siblingControl));
+                                totalWidth = totalWidth + siblingControl.ActualWidth;
+                                left = Math.Min(left, GetCanvasLeft(siblingControl));
                             }
                         }
                     }
                     if (umbrella != null)
                     {
-                        if (x < umbrella.ActualWidth)
+                        if (totalWidth < umbrella.ActualWidth)
                         {
-                            x = umbrella.ActualWidth;
-                            target.newWidth = x;
+                            totalWidth = umbrella.ActualWidth;
+                            target.newWidth = totalWidth;
                         }
                         // The umbrella is placed 20 units left of the leftmost tab.
-                        umbrella.ShowAsContextMenu(x, y - 20);
+                        umbrella.ShowAsContextMenu(totalWidth, left - 20);
                     }
                 }
                 // Context items use the Activate(true) overload and all others the parameterless
@@ -308,8 +308,8 @@ namespace TransitionCommon
         /// </summary>
         public Storyboard GetAnimateInSB()
         {
-            Storyboard storyboard1 = new Storyboard();
-            storyboard1.BeginTime = new TimeSpan(00);
+            Storyboard storyboard = new Storyboard();
+            storyboard.BeginTime = TimeSpan.Zero;
 
             DoubleAnimationUsingKeyFrames _animateIn = new DoubleAnimationUsingKeyFrames();
 
@@ -324,11 +324,11 @@ namespace TransitionCommon
             _animateIn.KeyFrames.Add(_kfStart);
             _animateIn.KeyFrames.Add(_kfEnd);
 
-            storyboard1.Children.Add(_animateIn);
+            storyboard.Children.Add(_animateIn);
             Storyboard.SetTarget(_animateIn, this);
             Storyboard.SetTargetProperty(_animateIn, new PropertyPath("(UIElement.Opacity)"));
 
-            return storyboard1;
+            return storyboard;
         }
 
         //_______________________________________________________________________________________
@@ -353,8 +353,8 @@ namespace TransitionCommon
 
         public Storyboard GetAnimateOutSB()
         {
-            Storyboard storyboard1 = new Storyboard();
-            storyboard1.BeginTime = new TimeSpan(00);
+            Storyboard storyboard = new Storyboard();
+            storyboard.BeginTime = TimeSpan.Zero;
 
             DoubleAnimationUsingKeyFrames _animateOut = new DoubleAnimationUsingKeyFrames();
 
@@ -369,11 +369,11 @@ namespace TransitionCommon
             _animateOut.KeyFrames.Add(_kfStart);
             _animateOut.KeyFrames.Add(_kfEnd);
 
-            storyboard1.Children.Add(_animateOut);
+            storyboard.Children.Add(_animateOut);
             Storyboard.SetTarget(_animateOut, this);
             Storyboard.SetTargetProperty(_animateOut, new PropertyPath("(UIElement.Opacity)"));
 
-            return storyboard1;
+            return storyboard;
         }
 
 
@@ -398,7 +398,7 @@ namespace TransitionCommon
 
 
         //_______________________________________________________________________________________
-        // Properies
+        // Properties
 
         #region Properties
 
